@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+namespace JalveLix
+{
+	/// <summary>
+	/// Field names are the serialized keys, so renaming a field changes the key it maps to.
+	/// </summary>
+	[Serializable]
+	public class CategoryModel
+	{
+		public long id;
+		public string name, description;
+	}
+
+	[Serializable]
+	public class SectionModel : CategoryModel
+	{
+		public long category_id;
+	}
+
+	[Serializable]
+	public class ArticleModel : CategoryModel
+	{
+		public long section_id;
+		public string title;
+		public string body;
+	}
+}

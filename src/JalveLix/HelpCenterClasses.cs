@@ -26,4 +26,25 @@ namespace JalveLix
 		public string title;
 		public string body;
 	}
+
+	/// <summary>
+	/// The help desk's answers: each array under the API's own key.
+	/// </summary>
+	[Serializable]
+	public class GetCategoriesResponse
+	{
+		public CategoryModel[] categories;
+	}
+
+	[Serializable]
+	public class GetSectionsResponse
+	{
+		public SectionModel[] sections;
+	}
+
+	[Serializable]
+	public class GetArticlesResponse
+	{
+		public ArticleModel[] articles;
+	}
 }

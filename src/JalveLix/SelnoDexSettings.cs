@@ -92,6 +92,10 @@ namespace JalveLix
         // Frame rate setting
         [SerializeField]
         private int _frameRate = 60;
+
+        // Help desk address format, with the placeholders of ZendeskApi.
+        [SerializeField]
+        private string _zendeskApiFormat = ZendeskApi;
         #endregion
 
         /// <summary>
@@ -109,7 +113,7 @@ namespace JalveLix
         public static string GetZendeskApiUrl()
         {
             // No need to escape domain and language
-            return string.Format(ZendeskApi, GameStringId[(int)GameId], Language);
+            return string.Format(ZendeskApiFormat, GameStringId[(int)GameId], Language);
         }
 
         public static SelnoDexContactSettings ContactSettings
@@ -140,6 +144,12 @@ namespace JalveLix
         {
             get { return Instance._navBarElementTitleText; }
             set { Instance._navBarElementTitleText = value; }
+        }
+
+        public static string ZendeskApiFormat
+        {
+            get { return Instance._zendeskApiFormat; }
+            set { Instance._zendeskApiFormat = value; }
         }
 
         public static Game GameId

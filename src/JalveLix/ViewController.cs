@@ -1,4 +1,5 @@
 using System;
+using ReactableMVP;
 using UnityEngine;
 using UnityEngine.UI;
 

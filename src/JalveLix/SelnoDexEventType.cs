@@ -1,0 +1,11 @@
+namespace JalveLix
+{
+    public enum SelnoDexEventType
+    {
+        SelnoDexOpen,
+        SelnoDexClose,
+        ToggleOn,
+        ToggleOff,
+        Interaction
+    }
+}

@@ -38,10 +38,27 @@ namespace Example
                         case "wait":
                             scene.Wait(float.Parse(argument));
                             break;
+                        case "popups":
+                            Console.WriteLine(string.Format("Anniversary: {0}", AnniversaryPopupController.TryShowAnniversaryPopup()));
+                            Console.WriteLine(string.Format("Team play announcement: {0}", TeamPlayAnnouncementPopup.TryShowPopup()));
+                            Console.WriteLine(string.Format("Team play e-mail signup: {0}", TeamPlayEmailSignupPopup.TryShowPopup()));
+                            Console.WriteLine(string.Format("Team play winners: {0}", TeamPlayWinnersPopup.TryShowPopup()));
+                            Console.WriteLine(string.Format("What's new: {0}", WhatsNewPopupManager.TryShowWhatsNewPopup()));
+                            break;
+                        case "set":
+                            var setting = argument.Split(new[] { ' ' }, 2);
+                            PlayerPrefs.SetString(setting[0], setting.Length > 1 ? setting[1] : string.Empty);
+                            break;
+                        case "type":
+                            if (!scene.Type(argument ?? string.Empty))
+                            {
+                                Console.WriteLine("No input field is shown.");
+                            }
+                            break;
                         case "":
                             continue;
                         default:
-                            Console.WriteLine("Commands: open [language], tap <label>, escape, wait <seconds>");
+                            Console.WriteLine("Commands: open [language], tap <label>, escape, wait <seconds>, popups, set <key> <value>, type <text>");
                             break;
                     }
                     scene.Settle();

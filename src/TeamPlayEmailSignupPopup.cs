@@ -1,4 +1,5 @@
 using Gameworks;
+using JalveLix;
 using Spitfire;
 using System;
 using UnityEngine;

@@ -168,6 +168,14 @@ namespace UnityEngine
             return _parent == null ? 0 : _parent._children.IndexOf(this);
         }
 
+        public void SetAsLastSibling()
+        {
+            if (_parent != null)
+            {
+                SetSiblingIndex(_parent._children.Count);
+            }
+        }
+
         public void SetSiblingIndex(int index)
         {
             _parent._children.Remove(this);

@@ -19,6 +19,8 @@ namespace Tests
             var body = "<p class=\"lead\">Tap <strong>Play</strong>&nbsp;&amp; <em>win</em>&rsquo;</p><ol><li>one</li></ol><br /><div dir=\"ltr\">x &gt; y</div>";
 
             Assert.Equal("Tap <color=#000000>Play</color>& <color=#000000>win</color>'\r\n• one\r\nx > y", body.ConvertHtmlTags());
+            // A body cut short after a tag prefix keeps the prefix.
+            Assert.Equal("Hi<p", "Hi<p".ConvertHtmlTags());
         }
 
         [Fact]

@@ -106,7 +106,11 @@ namespace JalveLix
         // Opens SelnoDex
         private void OpenSelnoDex(long userId, string language, string username = null)
         {
-            _originalFrameRate = Application.targetFrameRate;
+            // A second Open while open keeps the game's rate, not the help center's.
+            if (!_container.activeInHierarchy)
+            {
+                _originalFrameRate = Application.targetFrameRate;
+            }
             Application.targetFrameRate = SelnoDexSettings.FrameRate;
 
             // Stored in the static settings. Username stays null when the shorter overloads are

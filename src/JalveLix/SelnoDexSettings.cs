@@ -45,7 +45,7 @@ namespace JalveLix
                 // is not saved. The setters change only this in-memory copy.
                 if (_instance == null)
                 {
-                    _instance = Resources.Load<SelnoDexSettings>(Path.Combine(SettingsFolder, SettingsAssetName));
+                    _instance = Resources.Load<SelnoDexSettings>(string.Format("{0}/{1}", SettingsFolder, SettingsAssetName));
 
                     if (_instance == null)
                     {

@@ -114,7 +114,7 @@ namespace JalveLix
                 {
                     var closingTagPosition = openingBracketIndex + tagLength;
 
-                    if (builder[closingTagPosition] != ClosingBracketChar)
+                    if (closingTagPosition < builder.Length && builder[closingTagPosition] != ClosingBracketChar)
                     {
                         var length = builder.Length;
 

@@ -107,7 +107,7 @@ namespace JalveLix
         private void OpenSelnoDex(long userId, string language, string username = null)
         {
             // A second Open while open keeps the game's rate, not the help center's.
-            if (!_container.activeInHierarchy)
+            if (!IsOpen)
             {
                 _originalFrameRate = Application.targetFrameRate;
             }

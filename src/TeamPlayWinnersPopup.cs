@@ -61,8 +61,7 @@ public class TeamPlayWinnersPopup : MonoBehaviour
     {
         // Settings are parsed on every call, so OpenURL uses the URL current at click time.
         var data = CommonMethods.GetSettingProperty("unityTeamPlayWinnerDates", "{\"periods\":[{\"startDate\":\"2017-04-10\", \"endDate\": \"2017-04-16\"},{\"startDate\":\"2017-04-17\", \"endDate\": \"2017-04-23\"},{\"startDate\":\"2017-04-24\", \"endDate\": \"2017-04-30\"},{\"startDate\":\"2017-05-01\", \"endDate\": \"2017-05-07\"}],\"url\":\"http://wordgame.example/\"}");
-        var periodSettings = JsonUtility.FromJson<TeamPlayWinnerPopupData>(data);
-        return periodSettings;
+        return JsonUtility.FromJson<TeamPlayWinnerPopupData>(data);
     }
 
     public void OpenURL()
@@ -120,13 +119,11 @@ public class TeamPlayWinnersPopup : MonoBehaviour
                 // A date not in yyyy-MM-dd form throws here and fails the whole lookup.
                 var startDate = DateTime.ParseExact(period.startDate, "yyyy-MM-dd", null);
                 var endDate = DateTime.ParseExact(period.endDate, "yyyy-MM-dd", null);
-                Period periodNew = new Period
+                result.Add(new Period
                 {
                     startDate = startDate,
                     endDate = endDate
-                };
-
-                result.Add(periodNew);
+                });
             }
 
             return result;

@@ -50,11 +50,9 @@ namespace JalveLix
 			// Close any open articles
 			var elements = Collection.List.FindAll(element => element is ArticleToggleElement);
 
-			foreach (BaseElement element in elements)
+			foreach (ArticleToggleElement element in elements)
 			{
-				// The filter above guarantees this cast succeeds.
-				var articleToggleElement = (ArticleToggleElement)element;
-				articleToggleElement.HideBody();
+				element.HideBody();
 			}
 
 			base.Hide();

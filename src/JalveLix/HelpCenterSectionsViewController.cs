@@ -23,7 +23,7 @@ namespace JalveLix
 			{
 				// Each section is wrapped as a CategoryModel so it can share the view model used
 				// for categories.
-				HelpCenterViewModel model = new HelpCenterViewModel((CategoryModel)content.sections[i], Model);
+				HelpCenterViewModel model = new HelpCenterViewModel(content.sections[i], Model);
 				CategoryButtonElement catButton = Factory.AddElement<CategoryButtonElement>(transform);
 				catButton.Text = model.Name;
 				// model is a fresh local per iteration, so each button opens its own section's

@@ -50,15 +50,12 @@ namespace JalveLix
         {
             _textField.font = Theme.TitleFont;
             _textField.fontSize = Theme.TitleFontSize;
-            // tmp first carries the foreground colour to the title and both icons, then the
-            // background colour to both buttons and the bar.
-            Color tmp;
-            _textField.color = tmp = Theme.NavbarForegroundColor;
-            _doneButton.ButtonIcon.color = tmp;
-            _backButton.ButtonIcon.color = tmp;
-            _doneButton.BackgroundColor = tmp = Theme.NavbarBackgroundColor;
-            _backButton.BackgroundColor = tmp;
-            BackgroundColor = tmp;
+            _textField.color = Theme.NavbarForegroundColor;
+            _doneButton.ButtonIcon.color = Theme.NavbarForegroundColor;
+            _backButton.ButtonIcon.color = Theme.NavbarForegroundColor;
+            _doneButton.BackgroundColor = Theme.NavbarBackgroundColor;
+            _backButton.BackgroundColor = Theme.NavbarBackgroundColor;
+            BackgroundColor = Theme.NavbarBackgroundColor;
         }
     }
 }

@@ -139,10 +139,8 @@ namespace JalveLix
         /// </summary>
         private static void StringBuilderReplace(StringBuilder builder)
         {
-            string key;
-            foreach (var keyValue in ToReplace.Keys)
+            foreach (var key in ToReplace.Keys)
             {
-                key = keyValue;
                 builder.Replace(key, ToReplace[key]);
             }
         }
@@ -165,11 +163,10 @@ namespace JalveLix
 
         public static bool IsValidUri(this string source)
         {
-            Uri uriReslt;
+            Uri uri;
             // Only absolute http or https addresses pass. Relative paths, other schemes and null
             // return false.
-            var validUri = Uri.TryCreate(source, UriKind.Absolute, out uriReslt) && (uriReslt.Scheme == Uri.UriSchemeHttp || uriReslt.Scheme == Uri.UriSchemeHttps);
-            return validUri;
+            return Uri.TryCreate(source, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
         public static string ApplyEventFormatting(this string source)

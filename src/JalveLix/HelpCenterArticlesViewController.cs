@@ -23,16 +23,16 @@ namespace JalveLix
 			for (int i = 0; i < len; ++i)
 			{
 				ArticleModel articleData = content.articles[i];
-				ArticleToggleElement catButton = Factory.AddElement<ArticleToggleElement>(transform);
+				ArticleToggleElement articleToggle = Factory.AddElement<ArticleToggleElement>(transform);
 
-				catButton.CategoryId = articleData.section_id.ToString();
-				catButton.ArticleId = articleData.id.ToString();
-				catButton.Text = articleData.title;
-				catButton.SetBodyText(articleData.body);
-				Collection.Add(catButton);
+				articleToggle.CategoryId = articleData.section_id.ToString();
+				articleToggle.ArticleId = articleData.id.ToString();
+				articleToggle.Text = articleData.title;
+				articleToggle.SetBodyText(articleData.body);
+				Collection.Add(articleToggle);
 				// Each article adds its toggle and then its body element, so the collection holds
 				// 1 + 2n items. For example, 3 articles give 7 items.
-				Collection.Add(catButton.GetArticleBodyTextElement());
+				Collection.Add(articleToggle.GetArticleBodyTextElement());
 			}
 			// CacheId is set only after every element is built, so a failure midway leaves the
 			// screen to be requested again.

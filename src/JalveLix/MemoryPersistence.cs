@@ -16,10 +16,10 @@ namespace JalveLix
             return _memcache.ContainsKey(name) ? (T)_memcache[name] : def;
         }
 
-        public virtual bool Put(string name, object pootis)
+        public virtual bool Put(string name, object value)
         {
             // Overwrites any existing value, and always returns true.
-            _memcache[name] = pootis;
+            _memcache[name] = value;
             return true;
         }
 

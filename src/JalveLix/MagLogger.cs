@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using JalveLix;
 using UnityEngine;
 
 namespace JalveLix
